@@ -1,0 +1,242 @@
+using UnityEngine;
+
+/// <summary>
+/// Slides the game-over panel by fixed steps once the game ends, then handles its buttons.
+/// </summary>
+public class sMover : MonoBehaviour
+{
+
+    public float movex;	//control the x movment
+    public float movey;	//control the y movement
+    public float movez;	//control the z movement
+    public float speedx;	//add the speed each time to x movment
+    public float speedy;	//add the speed each time to y movment
+    public float speedz;	//add the speed each time to z movment
+    public float movexr;	//this is the x position where the form should go
+    public float moveyr;	//this is the y position where the form should go
+    public float movezr;	//this is the z position where the form should go
+    public bool stop;		//stop the moving
+    public float rayDistance = 100;	//defines the index finger distance
+    public bool isSounded;	// to play the sound only one time.
+    public AudioClip impact;	// to store the clip
+	public bool onceFB = true;
+	public string AppId = "YOUR_FACEBOOK_APP_ID";
+	public string ShareUrl = "https://www.facebook.com/dialog/feed";
+	public string Address = "http://twitter.com/intent/tweet";	//inline link
+
+    // Use this for initialization
+    void Start () {
+    	//initinlize the x movment
+    	movex = transform.position.x;
+    	//initinlize the y movement
+    	movey = transform.position.y;
+    	//initinlize the z movment
+    	movez = transform.position.z;
+    }
+	
+	// Update is called once per frame
+	void Update () {
+		//if game over the start movin the panel 
+		bool tr = true;
+		sLevel m = GameObject.Find("cMainCamera").gameObject.GetComponent(typeof(sLevel)) as sLevel;
+		// Stops only when all three coordinates hit their targets exactly; steps that overshoot
+		// never stop the panel.
+		if ( m.isFinished == tr && !stop)
+		{
+			//play the sound one time here.
+			if (isSounded)
+			{
+				audio.PlayOneShot(impact, 1.0f);
+				isSounded = false;
+			}
+			//x movment
+        	movex += speedx;
+			float show = movex;
+			Vector3 debug = transform.position;
+            debug.x = show;
+            transform.position = debug;
+			//y movement
+        	movey += speedy;
+			show = movey;
+			debug = transform.position;
+            debug.y = show;
+            transform.position = debug;
+			//z movement
+        	movez += speedz;
+			show = movez;
+			debug = transform.position;
+            debug.z = show;
+            transform.position = debug;
+			//if the postion we defined reached stop the movment.
+			if (movey == moveyr && movex == movexr && movez == movezr)
+				stop = true;
+		}
+		//Handle the clication of the buttons
+		if (stop)
+		{
+			if (Input.GetMouseButtonDown(0))
+			{
+				//define the rayHit variale.
+				RaycastHit rayHit = default(RaycastHit);
+				//define the mousePosition
+				var mousePosition = Input.mousePosition;
+				//set the ray information
+				Ray ray = Camera.main.ScreenPointToRay(mousePosition);
+				//set the ray collider (rayhit, camera, distance)
+				if (Physics.Raycast(ray, out rayHit, rayDistance))
+				{
+					//if repeat button clicked reload the level one (scLevel).
+					if (rayHit.transform.name == "pRepeat")
+						Application.LoadLevel("scLevel");
+					//else if paperFan button clicked set the env to be the paper one.
+					else if (rayHit.transform.name == "pRepeatH1")
+					{
+						PlayerPrefs.SetInt("ENV",1);
+						Application.LoadLevel("scLevel");
+					}
+					//else if wood button clicked set the env to be the wood one.
+					else if (rayHit.transform.name == "pRepeatH2" && PlayerPrefs.GetInt("H1") == 1)
+					{
+						PlayerPrefs.SetInt("ENV",2);
+						Application.LoadLevel("scLevel");
+					}
+					//else if gular button clicked set the env to be the gular one.
+					else if (rayHit.transform.name == "pRepeatH3" && PlayerPrefs.GetInt("H2") == 1)
+					{
+						PlayerPrefs.SetInt("ENV",3);
+						Application.LoadLevel("scLevel");
+					}
+					//else if simaniya button clicked set the env to be the simaniya one.
+					else if (rayHit.transform.name == "pRepeatH4" && PlayerPrefs.GetInt("H3") == 1)
+					{
+						PlayerPrefs.SetInt("ENV",4);
+						Application.LoadLevel("scLevel");
+					}
+					//else if winery button clicked set the env to be the winery one.
+					else if (rayHit.transform.name == "pRepeatH5" && PlayerPrefs.GetInt("H4") == 1)
+					{
+						PlayerPrefs.SetInt("ENV",5);
+						Application.LoadLevel("scLevel");
+					} 
+					// if back load main menu.
+					else if (rayHit.transform.name == "pBack")
+					{
+						// Back resets the theme to 1 before returning to the menu.
+						PlayerPrefs.SetInt("ENV",1);
+						Application.LoadLevel("scMainMenu");
+					}
+					// if the object name is facebook
+					else if (rayHit.transform.name == "pFBShare" && transform.name == "pFBShare")
+					{
+						//then allow sharing from faceboo
+						sLevel u = GameObject.Find("cMainCamera").gameObject.GetComponent(typeof(sLevel)) as sLevel;
+						// onceFB limits each panel object to one share per game-over.
+						if ( onceFB )
+						{
+							onceFB = false;
+							Share ("https://game.example/page", 
+							"http://images.example/score.png",
+							"New Score in Wacky Way!!",
+							"Yes! I got a new score in Wacky Way" ,
+							"My new score is (" + (u.points/2) + "), can you beat this score?",
+							"http://game.example/share.php");
+						}
+					}
+					// if the object name is pTWShare.
+					else if (rayHit.transform.name == "pTWShare" && transform.name == "pTWShare" && onceFB == true)
+					{
+						onceFB = false;
+						sLevel u = GameObject.Find("cMainCamera").gameObject.GetComponent(typeof(sLevel)) as sLevel;
+						Share2 ("Yes! I got a new score in Wacky Way. " + 
+							"My new score is (" + (u.points/2) + "), can you beat this score?",
+							"https://game.example/page",
+							"https://twitter.com/example_account",
+							"en");
+					}
+				}
+			}
+		}
+	}
+	//this function to share on fb
+	public virtual void Share (object link, object pictureLink, object name, object caption, object description, object redirectUri)
+	{
+		//this is an api fro fb
+		var str = ShareUrl + "?app_id=" + AppId + "&link=";
+		// make well format for the links
+		object linkValue = link;
+		if (!(link is string))
+		{
+			// Convert.ToString turns a null argument into an empty string instead of failing the
+			// cast.
+			linkValue = System.Convert.ToString(linkValue);
+		}
+		var str2 = str + WWW.EscapeURL((string) linkValue) + "&picture=";
+		object pictureValue = pictureLink;
+		if (!(pictureLink is string))
+		{
+			pictureValue = System.Convert.ToString(pictureValue);
+		}
+		var str3 = str2 + WWW.EscapeURL((string) pictureValue) + "&name=";
+		object nameValue = name;
+		if (!(name is string))
+		{
+			nameValue = System.Convert.ToString(nameValue);
+		}
+		var str4 = str3 + WWW.EscapeURL((string) nameValue) + "&caption=";
+		object captionValue = caption;
+		if (!(caption is string))
+		{
+			captionValue = System.Convert.ToString(captionValue);
+		}
+		var str5 = str4 + WWW.EscapeURL((string) captionValue) + "&description=";
+		object descriptionValue = description;
+		if (!(description is string))
+		{
+			descriptionValue = System.Convert.ToString(descriptionValue);
+		}
+		var str6 = str5 + WWW.EscapeURL((string) descriptionValue) + "&redirect_uri=";
+		object redirectValue = redirectUri;
+		if (!(redirectUri is string))
+		{
+			redirectValue = System.Convert.ToString(redirectValue);
+		}
+		var url = str6 + WWW.EscapeURL((string) redirectValue);
+		// if click button open url with all these parameters.
+		Application.OpenURL(url);
+	}
+
+	/// <summary>
+	/// Builds a Twitter Web Intent URL the same way as Share.
+	/// </summary>
+	public virtual void Share2 (object text, object url, object related, object lang)
+	{
+		//this is an api fro Twitter
+		var str = Address + "?text=";
+		object textValue = text;
+		if (!(text is string))
+		{
+			textValue = System.Convert.ToString(textValue);
+		}
+		var str2 = str + WWW.EscapeURL((string) textValue) + "&url=";
+		object urlValue = url;
+		if (!(url is string))
+		{
+			urlValue = System.Convert.ToString(urlValue);
+		}
+		var str3 = str2 + WWW.EscapeURL((string) urlValue) + "&related=";
+		object relatedValue = related;
+		if (!(related is string))
+		{
+			relatedValue = System.Convert.ToString(relatedValue);
+		}
+		var str4 = str3 + WWW.EscapeURL((string) relatedValue) + "&lang=";
+		object langValue = lang;
+		if (!(lang is string))
+		{
+			langValue = System.Convert.ToString(langValue);
+		}
+		var val = str4 + WWW.EscapeURL((string) langValue);
+		// if click button open url with all these parameters.
+		Application.OpenURL(val);
+	}
+}
