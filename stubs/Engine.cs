@@ -54,6 +54,7 @@ namespace UnityEngine
 			routines.Clear();
 			overlapping.Clear();
 			destroyed.Clear();
+			GUI.labels.Clear();
 			Application.levelRequested = null;
 		}
 

@@ -314,12 +314,12 @@ namespace UnityEngine
 			return button == 0 && !down && liftFrame == Time.frameCount;
 		}
 
-		public static void Press(Vector2 position)
+		public static void Press(Vector3 position)
 		{
 			if (!down)
 				pressFrame = Time.frameCount;
 			down = true;
-			point = position;
+			point = new Vector2(position.x, position.y);
 		}
 
 		public static void Lift()
