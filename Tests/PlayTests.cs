@@ -116,6 +116,27 @@ public class PlayTests
 	}
 
 	[Fact]
+	public void RecycledPairsTakeTheDrawnGapOffset()
+	{
+		Load("scLevel");
+		int recycled = 0;
+		for (int i = 0; i < 300; i++)
+		{
+			int offset = level.currentPosition;
+			float x = At("pLine0").x;
+			Steer(1);
+			if (At("pLine0").x != x)
+			{
+				recycled++;
+				Assert.Equal(11 - offset, At("pLine0").x);
+				Assert.Equal(-11 - offset, At("pLine1").x);
+			}
+		}
+		Assert.True(recycled >= 2);
+		Assert.True(level.counter > 20);
+	}
+
+	[Fact]
 	public void LiftingPausesAndOnlyATouchNearTheHeroResumes()
 	{
 		Load("scLevel");

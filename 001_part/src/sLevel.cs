@@ -15,7 +15,7 @@ public class sLevel : MonoBehaviour
     public float speed = 0.5f;	// velocity
     public bool firstTime = true; // first time to start game
     public bool isFinished = false;	// if true game over
-    public bool currentPostionerBoolean = false; 
+    public bool currentPostionerBoolean = true; 
 	/*controls the currentPositioner() function. 
 	if true the function is active 
 	if false the function is not active.*/
