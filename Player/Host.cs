@@ -94,20 +94,20 @@ public static class Host
 		Engine.Clear();
 		scene = name;
 		if (name == "scSplash")
-			MakeCamera().AddComponent<sSplash>();
+			MakeCamera("Main Camera").AddComponent<sSplash>();
 		else if (name == "scMainMenu")
 			MainMenu();
 		else if (name == "scLevel")
 			Level();
 		else if (name == "scScores")
 		{
-			MakeCamera().AddComponent<sScore>();
+			MakeCamera("Main Camera").AddComponent<sScore>();
 			Make("pCenter", 0, 4, 0);
 			Box(Make("pBack", 0, -8, 0), 8, 2);
 		}
 		else if (name == "scUnlock")
 		{
-			MakeCamera().AddComponent<sUnlock>();
+			MakeCamera("Main Camera").AddComponent<sUnlock>();
 			for (int i = 1; i <= 4; i++)
 				Make("pHero" + i, 6 * i - 15, 4, 0);
 			Box(Make("pBack", 0, -8, 0), 8, 2);
@@ -116,7 +116,7 @@ public static class Host
 
 	static void MainMenu()
 	{
-		MakeCamera().AddComponent<sMainMenu>();
+		MakeCamera("Main Camera").AddComponent<sMainMenu>();
 		Box(Make("pPlay", 0, 4, 0), 8, 2);
 		Box(Make("pScores", 0, 0, 0), 8, 2);
 		Box(Make("pUnlock", 0, -4, 0), 8, 2);
@@ -127,9 +127,7 @@ public static class Host
 
 	static void Level()
 	{
-		GameObject camera = MakeCamera();
-		camera.name = "cMainCamera";
-		camera.AddComponent<sLevel>();
+		MakeCamera("cMainCamera").AddComponent<sLevel>();
 		GameObject hero = Make("pHero", 0, 0, 0);
 		Box(hero, 1, 1);
 		hero.AddComponent<sHero>();
@@ -173,9 +171,9 @@ public static class Host
 		return mover.gameObject;
 	}
 
-	static GameObject MakeCamera()
+	static GameObject MakeCamera(string name)
 	{
-		GameObject camera = Make("Main Camera", 0, 0, -10);
+		GameObject camera = Make(name, 0, 0, -10);
 		camera.AddComponent<Camera>().orthographicSize = 20;
 		return camera;
 	}

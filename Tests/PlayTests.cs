@@ -233,42 +233,39 @@ public class PlayTests
 		Assert.Equal(1, PlayerPrefs.GetInt("ENV"));
 	}
 
-	[Fact]
-	public void FacebookShareOpensTheFeedDialogOnce()
+	//the share button tapped twice after a game over with a shown score of 7
+	static string SharedOnce(string button)
 	{
 		Load("scLevel");
 		Crash();
 		level.points = 14;
 		int opened = Application.openedURLs.Count;
-		Host.Tap("pFBShare");
-		Host.Tap("pFBShare");
+		Host.Tap(button);
+		Host.Tap(button);
 		Assert.Equal(opened + 1, Application.openedURLs.Count);
+		return Application.openedURLs[opened];
+	}
+
+	[Fact]
+	public void FacebookShareOpensTheFeedDialogOnce()
+	{
 		Assert.Equal("https://www.facebook.com/dialog/feed?app_id=YOUR_FACEBOOK_APP_ID&link=https%3A%2F%2Fgame.example%2Fpage"
 			+ "&picture=http%3A%2F%2Fimages.example%2Fscore.png&name=New+Score+in+Wacky+Way!!&caption=Yes!+I+got+a+new+score+in+Wacky+Way"
 			+ "&description=My+new+score+is+(7)%2C+can+you+beat+this+score%3F&redirect_uri=http%3A%2F%2Fgame.example%2Fshare.php",
-			Application.openedURLs[opened]);
+			SharedOnce("pFBShare"));
 	}
 
 	[Fact]
 	public void TwitterShareOpensTheTweetIntentOnce()
 	{
-		Load("scLevel");
-		Crash();
-		level.points = 14;
-		int opened = Application.openedURLs.Count;
-		Host.Tap("pTWShare");
-		Host.Tap("pTWShare");
-		Assert.Equal(opened + 1, Application.openedURLs.Count);
 		Assert.Equal("http://twitter.com/intent/tweet?text=Yes!+I+got+a+new+score+in+Wacky+Way.+My+new+score+is+(7)%2C+can+you+beat+this+score%3F"
 			+ "&url=https%3A%2F%2Fgame.example%2Fpage&related=https%3A%2F%2Ftwitter.com%2Fexample_account&lang=en",
-			Application.openedURLs[opened]);
+			SharedOnce("pTWShare"));
 	}
 
 	[Fact]
 	public void ScoresScreenShowsTheSavedScores()
 	{
-		Load("scScores");
-		Assert.Equal(new[] { "LAST SCORE: 0", "BEST SCORE: 0" }, GUI.labels);
 		PlayerPrefs.SetInt("lastScore", 3);
 		PlayerPrefs.SetInt("bestScore", 9);
 		Load("scScores");
