@@ -113,6 +113,11 @@ public class PlayTests
 		Assert.Equal(1, sounds);
 		Steer(20);
 		Assert.InRange(At("pBackground1").y, 0, 42);
+		//a speed whose steps miss y 0 still scores each pair
+		level.speed = 0.3f;
+		for (int i = 0; i < 200 && level.points == 2; i++)
+			Steer(1);
+		Assert.Equal(4, level.points);
 	}
 
 	[Fact]
@@ -203,6 +208,11 @@ public class PlayTests
 		Assert.Equal(new Vector3(-8, -2, -2), At("pRepeat"));
 		Assert.Equal(new Vector3(0, 6, -1), At("pGameOverPanel"));
 		Assert.Single(GameObject.Find("pRepeat").audio.played);
+		//a step that passes its target stops there
+		Load("scLevel");
+		(GameObject.Find("pRepeat").GetComponent(typeof(sMover)) as sMover).speedy = 3;
+		Crash();
+		Assert.Equal(new Vector3(-8, 0, -2), At("pRepeat"));
 		PlayerPrefs.SetInt("H2", 1);
 		Host.Tap("pRepeatH3");
 		Assert.False(level.isFinished);

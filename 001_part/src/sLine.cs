@@ -58,8 +58,8 @@ public class sLine : MonoBehaviour
 				debug.y = (Show = val);
 				theTwin.transform.position = debug;
 			}
-			//check if the line hit the ponce and is equal to zero then play the sound.
-			if (transform.position.y == 0 && !firstTime)
+			//check if the line hit the ponce and reached or passed zero then play the sound.
+			if (transform.position.y <= 0 && transform.position.y >= -27 && !firstTime)
 			{
 				if (!once )
 				{

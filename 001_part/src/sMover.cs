@@ -39,8 +39,7 @@ public class sMover : MonoBehaviour
 		//if game over the start movin the panel 
 		bool tr = true;
 		sLevel m = GameObject.Find("cMainCamera").gameObject.GetComponent(typeof(sLevel)) as sLevel;
-		// Stops only when all three coordinates hit their targets exactly; steps that overshoot
-		// never stop the panel.
+		// Stops once all three coordinates have reached or passed their targets.
 		if ( m.isFinished == tr && !stop)
 		{
 			//play the sound one time here.
@@ -67,8 +66,8 @@ public class sMover : MonoBehaviour
 			debug = transform.position;
             debug.z = show;
             transform.position = debug;
-			//if the postion we defined reached stop the movment.
-			if (movey == moveyr && movex == movexr && movez == movezr)
+			//if the postion we defined reached or passed stop the movment.
+			if ((movey - moveyr) * speedy >= 0 && (movex - movexr) * speedx >= 0 && (movez - movezr) * speedz >= 0)
 				stop = true;
 		}
 		//Handle the clication of the buttons
