@@ -59,12 +59,10 @@ public class sLevel : MonoBehaviour
 		// if the game is game over
 		if (isFinished)
 		{
-			float finished = 1;
 			Vector3 debug = GameObject.Find("ZaPas").transform.position;
-            float Show;
             // Moving "ZaPas" to y = 1 makes the game-over overlay visible; this runs every frame
             // while finished.
-            debug.y = (Show = finished);
+            debug.y = 1;
             GameObject.Find("ZaPas").transform.position = debug;
 			// points grows by 2 per passed pair, so points/2 is the shown score; a score of 20 or
 			// more unlocks H1.
@@ -110,11 +108,9 @@ public class sLevel : MonoBehaviour
 	public virtual void Game ()
 	{
 		//update the scores.
-		int Mid = points / 2;
 		Vector3 debug = GameObject.Find("ZaPas").transform.position;
-        float Add;
         // Stores the shown score in "ZaPas" x, e.g. points 14 gives x = 7.
-        debug.x = (Add = Mid);
+        debug.x = points / 2;
         GameObject.Find("ZaPas").transform.position = debug;
 		labelText = (points/2) + "";
 		//check if any button is pressed.
@@ -152,22 +148,18 @@ public class sLevel : MonoBehaviour
 						if (xh2 < xh3)
 					{
 						//raise back cover behind the cut line
-						int cm = 90;
 						// Lines 275 to 288 push the pause overlay pieces to z = 90, moving them
 						// out of view.
 						Vector3 debug = GameObject.Find("pBlackCover").transform.position;
-                        float show;
-                        debug.z = (show = cm);
+                        debug.z = 90;
                         GameObject.Find("pBlackCover").transform.position = debug;
 						//raise cut line
-						cm = 90;
 						debug = GameObject.Find("pCutLine").transform.position;
-                        debug.z = (show = cm);
+                        debug.z = 90;
                         GameObject.Find("pCutLine").transform.position = debug;
 						//raise pause image
-						cm = 90;
 						debug = GameObject.Find("pPause").transform.position;
-                        debug.z = (show = cm);
+                        debug.z = 90;
                         GameObject.Find("pPause").transform.position = debug;
 						//set on played mode
 						pause = false;
@@ -192,20 +184,16 @@ public class sLevel : MonoBehaviour
 			if (firstTime)
 			{
 				//raise back cover behind the cut line
-				int cm = 90;
 				Vector3 debug = GameObject.Find("pBlackCover").transform.position;
-                float show;
-                debug.z = (show = cm);
+                debug.z = 90;
                 GameObject.Find("pBlackCover").transform.position = debug;
 				//raise cut line
-				cm = 90;
 				debug = GameObject.Find("pCutLine").transform.position;
-                debug.z = (show = cm);
+                debug.z = 90;
                 GameObject.Find("pCutLine").transform.position = debug;
 				//raise tab image
-				cm = 90;
 				debug = GameObject.Find("pTab").transform.position;
-                debug.z = (show = cm);
+                debug.z = 90;
                 GameObject.Find("pTab").transform.position = debug;
 			}
 			//after user press the game set firstTime to false
@@ -220,25 +208,21 @@ public class sLevel : MonoBehaviour
 				//game mode set to pause mode.
 				pause = true;
 				//lower back cover behind the cut line
-				int cm = 0;
 				Vector3 debug = GameObject.Find("pBlackCover").transform.position;
-                float show;
-                debug.z = (show = cm);
+                debug.z = 0;
                 GameObject.Find("pBlackCover").transform.position = debug;
 				//lower cut line
-				cm = 60;
 				debug = GameObject.Find("pCutLine").transform.position;
-                debug.z = (show = cm);
+                debug.z = 60;
                 GameObject.Find("pCutLine").transform.position = debug;
 				//lower pause image
-				cm = -1;
 				debug = GameObject.Find("pPause").transform.position;
-                debug.z = (show = cm);
+                debug.z = -1;
                 GameObject.Find("pPause").transform.position = debug;
 				//make the cut line center the same as the x cooridente of the hero.
 				var xh1 = GameObject.Find("pHero").transform.position.x;
 				debug = GameObject.Find("pCutLine").transform.position;
-                debug.x = (show = xh1);
+                debug.x = xh1;
                 GameObject.Find("pCutLine").transform.position = debug;
 			}
 		}

@@ -48,14 +48,13 @@ public class sLine : MonoBehaviour
 			{
             	// Moves only while the level is not paused; the twin copies the same y.
             	moveY -= m.speed;
-				float Show;
 				Vector3 debug = transform.position;
-            	debug.y = (Show = moveY);
+            	debug.y = moveY;
             	transform.position = debug;
 				//now copy the edits for the "theTwin" object.
 				float val = transform.position.y;
 				debug = theTwin.transform.position;
-				debug.y = (Show = val);
+				debug.y = val;
 				theTwin.transform.position = debug;
 			}
 			//check if the line hit the ponce and reached or passed zero then play the sound.
@@ -81,18 +80,17 @@ public class sLine : MonoBehaviour
 				//move only the edge tubes.
 				if (lineNum == 0 || lineNum == 2 || lineNum == 4 || lineNum == 6)
 				{
-					float Show;
 					//set the new position to the tube 
 					moveY = 25;
 					//calculate which side the tube should go.
 					var loc = 11 - sPosition;
 					Vector3 debug = transform.position;
-	            	debug.x = (Show = loc);
+	            	debug.x = loc;
 	            	transform.position = debug;
 					//now set the coresponting twin.
 					loc = -11 - sPosition;
 					debug = theTwin.transform.position;
-	            	debug.x = (Show = loc);
+	            	debug.x = loc;
 	            	theTwin.transform.position = debug;
 				}
 			}
@@ -107,18 +105,17 @@ public class sLine : MonoBehaviour
 				//move only the edge tubes.
 				if (lineNum == 0 || lineNum == 2 || lineNum == 4 || lineNum == 6)
 				{
-					float Show;
 					//set the new position to the tube
 					moveY = 25;
 					//calculate which side the tube should go.
 					var loc = 11 - m.currentPosition;
 					Vector3 debug = transform.position;
-	            	debug.x = (Show = loc);
+	            	debug.x = loc;
 	            	transform.position = debug;
 					//now set the coresponting twin.
 					loc = -11 - m.currentPosition;
 					debug = GameObject.Find("pLine" + (lineNum + 1)).transform.position;
-	            	debug.x = (Show = loc);
+	            	debug.x = loc;
 	            	GameObject.Find("pLine" + (lineNum + 1)).transform.position = debug;
 				}
 			}

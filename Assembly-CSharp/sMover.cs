@@ -37,10 +37,9 @@ public class sMover : MonoBehaviour
 	// Update is called once per frame
 	void Update () {
 		//if game over the start movin the panel 
-		bool tr = true;
 		sLevel m = GameObject.Find("cMainCamera").gameObject.GetComponent(typeof(sLevel)) as sLevel;
 		// Stops once all three coordinates have reached or passed their targets.
-		if ( m.isFinished == tr && !stop)
+		if ( m.isFinished && !stop)
 		{
 			//play the sound one time here.
 			if (isSounded)
@@ -50,21 +49,18 @@ public class sMover : MonoBehaviour
 			}
 			//x movment
         	movex += speedx;
-			float show = movex;
 			Vector3 debug = transform.position;
-            debug.x = show;
+            debug.x = movex;
             transform.position = debug;
 			//y movement
         	movey += speedy;
-			show = movey;
 			debug = transform.position;
-            debug.y = show;
+            debug.y = movey;
             transform.position = debug;
 			//z movement
         	movez += speedz;
-			show = movez;
 			debug = transform.position;
-            debug.z = show;
+            debug.z = movez;
             transform.position = debug;
 			//if the postion we defined reached or passed stop the movment.
 			if ((movey - moveyr) * speedy >= 0 && (movex - movexr) * speedx >= 0 && (movez - movezr) * speedz >= 0)
