@@ -153,49 +153,17 @@ public class sMover : MonoBehaviour
 		}
 	}
 	//this function to share on fb
-	public virtual void Share (object link, object pictureLink, object name, object caption, object description, object redirectUri)
+	public virtual void Share (string link, string pictureLink, string name, string caption, string description, string redirectUri)
 	{
 		//this is an api fro fb
 		var str = ShareUrl + "?app_id=" + AppId + "&link=";
 		// make well format for the links
-		object linkValue = link;
-		if (!(link is string))
-		{
-			// Convert.ToString turns a null argument into an empty string instead of failing the
-			// cast.
-			linkValue = System.Convert.ToString(linkValue);
-		}
-		var str2 = str + WWW.EscapeURL((string) linkValue) + "&picture=";
-		object pictureValue = pictureLink;
-		if (!(pictureLink is string))
-		{
-			pictureValue = System.Convert.ToString(pictureValue);
-		}
-		var str3 = str2 + WWW.EscapeURL((string) pictureValue) + "&name=";
-		object nameValue = name;
-		if (!(name is string))
-		{
-			nameValue = System.Convert.ToString(nameValue);
-		}
-		var str4 = str3 + WWW.EscapeURL((string) nameValue) + "&caption=";
-		object captionValue = caption;
-		if (!(caption is string))
-		{
-			captionValue = System.Convert.ToString(captionValue);
-		}
-		var str5 = str4 + WWW.EscapeURL((string) captionValue) + "&description=";
-		object descriptionValue = description;
-		if (!(description is string))
-		{
-			descriptionValue = System.Convert.ToString(descriptionValue);
-		}
-		var str6 = str5 + WWW.EscapeURL((string) descriptionValue) + "&redirect_uri=";
-		object redirectValue = redirectUri;
-		if (!(redirectUri is string))
-		{
-			redirectValue = System.Convert.ToString(redirectValue);
-		}
-		var url = str6 + WWW.EscapeURL((string) redirectValue);
+		var str2 = str + WWW.EscapeURL(link) + "&picture=";
+		var str3 = str2 + WWW.EscapeURL(pictureLink) + "&name=";
+		var str4 = str3 + WWW.EscapeURL(name) + "&caption=";
+		var str5 = str4 + WWW.EscapeURL(caption) + "&description=";
+		var str6 = str5 + WWW.EscapeURL(description) + "&redirect_uri=";
+		var url = str6 + WWW.EscapeURL(redirectUri);
 		// if click button open url with all these parameters.
 		Application.OpenURL(url);
 	}
@@ -203,34 +171,14 @@ public class sMover : MonoBehaviour
 	/// <summary>
 	/// Builds a Twitter Web Intent URL the same way as Share.
 	/// </summary>
-	public virtual void Share2 (object text, object url, object related, object lang)
+	public virtual void Share2 (string text, string url, string related, string lang)
 	{
 		//this is an api fro Twitter
 		var str = Address + "?text=";
-		object textValue = text;
-		if (!(text is string))
-		{
-			textValue = System.Convert.ToString(textValue);
-		}
-		var str2 = str + WWW.EscapeURL((string) textValue) + "&url=";
-		object urlValue = url;
-		if (!(url is string))
-		{
-			urlValue = System.Convert.ToString(urlValue);
-		}
-		var str3 = str2 + WWW.EscapeURL((string) urlValue) + "&related=";
-		object relatedValue = related;
-		if (!(related is string))
-		{
-			relatedValue = System.Convert.ToString(relatedValue);
-		}
-		var str4 = str3 + WWW.EscapeURL((string) relatedValue) + "&lang=";
-		object langValue = lang;
-		if (!(lang is string))
-		{
-			langValue = System.Convert.ToString(langValue);
-		}
-		var val = str4 + WWW.EscapeURL((string) langValue);
+		var str2 = str + WWW.EscapeURL(text) + "&url=";
+		var str3 = str2 + WWW.EscapeURL(url) + "&related=";
+		var str4 = str3 + WWW.EscapeURL(related) + "&lang=";
+		var val = str4 + WWW.EscapeURL(lang);
 		// if click button open url with all these parameters.
 		Application.OpenURL(val);
 	}
