@@ -37,7 +37,7 @@ public class sLevel : MonoBehaviour
 
     // Use this for initialization
     void Start () {
-		// Lines 174 to 181 show a look's image on its button only once its flag is 1, so locked
+		// The lines below show a look's image on its button only once its flag is 1, so locked
 		// buttons keep their scene image.
 		heroc = GameObject.Find("pHero");
 		// update the new hero
@@ -148,7 +148,7 @@ public class sLevel : MonoBehaviour
 						if (xh2 < xh3)
 					{
 						//raise back cover behind the cut line
-						// Lines 275 to 288 push the pause overlay pieces to z = 90, moving them
+						// The lines below push the pause overlay pieces to z = 90, moving them
 						// out of view.
 						Vector3 debug = GameObject.Find("pBlackCover").transform.position;
                         debug.z = 90;
